@@ -33,7 +33,7 @@ namespace pelsafen.Controllers
 
                  excepedor.Subject = "formulaire de satisfaction";
 
-                 excepedor.Body = " nom: \n prenom: \n email: \n Nom de l'organisme financeur: \n Son interlocuteur: \n Est-ce sa première action de formation avec Nordval Formation? \n Numéro de dossierde formation concerné: \n évaluation de delais de formation:\n ";
+                 excepedor.Body = " nom: " + partie3.nom + "\n prenom: " + partie3.prenom + "\n email: " + partie3.email + "\n Nom de l'organisme financeur: \n Son interlocuteur: \n Est-ce sa première action de formation avec Nordval Formation? " + pre + "\n Numéro de dossierde formation concerné: \n évaluation de delais de formation:\n ";
 
                  excepedor.IsBodyHtml = false;
 
@@ -47,7 +47,7 @@ namespace pelsafen.Controllers
 
                  NetworkCredential credenciales = new NetworkCredential("qualite@nordval-formation.example", "SMTP_PASSWORD_PLACEHOLDER");
 
-                 smtp.UseDefaultCredentials = true;
+                 smtp.UseDefaultCredentials = false;
                  // This is assigned after UseDefaultCredentials, so these explicit credentials are
                  // the ones the client ends up with.
                  smtp.Credentials = credenciales;
