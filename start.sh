@@ -1,5 +1,4 @@
 #!/bin/bash
-# Installs, builds and starts the site and the mail stand-in, logging to *.log.
 set -e
 exec &>start.log
 apt-get update && apt-get install -y mono-fastcgi-server4 nginx-light python3-aiosmtpd

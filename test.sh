@@ -1,6 +1,5 @@
 #!/bin/bash
-# Starts the site, checks its two jobs, then stops it.
-./start.sh || exit 1
+SMTP_PASSWORD=secret ./start.sh || exit 1
 trap 'kill $(cat pids)' EXIT
 url=http://127.0.0.1:8080/Partie3/Etape3 passed=0 failed=0
 check() { if "${@:2}" <<<"$page"; then ((passed++)); else ((failed++)); echo "FAIL: $1"; fi; }
@@ -15,6 +14,6 @@ post "nom=Dupont&prenom=Marie&pre=Oui"
 check "refused without token" grep -q 500$
 post "$token&nom=Dupont&prenom=Marie&email=m@dupont.fr&pre=Non"
 check "success, fields empty" grep -qz 'enregist.*"nom">'
-check "one mail, with the answers" [ "$(grep -xc ' nom: Dupont\| prenom: Marie\| email: m@dupont.fr\|.*Formation? Non' smtp.log)" = 4 ]
+check "one mail, with the answers and password" [ "$(grep -xc "b'secret'\| nom: Dupont\| prenom: Marie\| email: m@dupont.fr\|.*Formation? Non" smtp.log)" = 5 ]
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

@@ -45,7 +45,7 @@ namespace pelsafen.Controllers
 
                  smtp.EnableSsl = true;
 
-                 NetworkCredential credenciales = new NetworkCredential("qualite@nordval-formation.example", "SMTP_PASSWORD_PLACEHOLDER");
+                 NetworkCredential credenciales = new NetworkCredential("qualite@nordval-formation.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
 
                  smtp.UseDefaultCredentials = false;
                  // This is assigned after UseDefaultCredentials, so these explicit credentials are

@@ -14,5 +14,5 @@ class Handler:
 tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 tls.set_ciphers("DEFAULT:@SECLEVEL=0")
 tls.load_cert_chain(*sys.argv[1:])
-Controller(Handler(), "127.0.0.1", 587, tls_context=tls, authenticator=lambda *login: AuthResult(success=True)).start()
+Controller(Handler(), "127.0.0.1", 587, tls_context=tls, authenticator=lambda *login: print(login[4].password) or AuthResult(success=True)).start()
 threading.Event().wait()
