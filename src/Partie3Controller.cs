@@ -29,13 +29,13 @@ namespace pelsafen.Controllers
              if ((partie3.nom != null) && (pre != null) && (partie3.prenom != null) && (partie3.nom != null))
              {
 
-                 MailMessage excepedor = new MailMessage("qualite@nordval-formation.example", "qualite@nordval-formation.example");
+                 MailMessage correo = new MailMessage("qualite@nordval-formation.example", "qualite@nordval-formation.example");
 
-                 excepedor.Subject = "formulaire de satisfaction";
+                 correo.Subject = "formulaire de satisfaction";
 
-                 excepedor.Body = " nom: " + partie3.nom + "\n prenom: " + partie3.prenom + "\n email: " + partie3.email + "\n Nom de l'organisme financeur: \n Son interlocuteur: \n Est-ce sa première action de formation avec Nordval Formation? " + pre + "\n Numéro de dossierde formation concerné: \n évaluation de delais de formation:\n ";
+                 correo.Body = " nom: " + partie3.nom + "\n prenom: " + partie3.prenom + "\n email: " + partie3.email + "\n Nom de l'organisme financeur: \n Son interlocuteur: \n Est-ce sa première action de formation avec Nordval Formation? " + pre + "\n Numéro de dossierde formation concerné: \n évaluation de delais de formation:\n ";
 
-                 excepedor.IsBodyHtml = false;
+                 correo.IsBodyHtml = false;
 
                  SmtpClient smtp = new SmtpClient();
 
@@ -51,8 +51,8 @@ namespace pelsafen.Controllers
                  // This is assigned after UseDefaultCredentials, so these explicit credentials are
                  // the ones the client ends up with.
                  smtp.Credentials = credenciales;
-                 // Lanzamos el Excepedor
-                 smtp.Send(excepedor);
+                 // Lanzamos el correo
+                 smtp.Send(correo);
 
                  ViewBag.successmsg = "Vos réponses ont été bien enregistées!";
 
